@@ -37,36 +37,36 @@ namespace UDP_11C_1_SERVER
 					// exception is swallowed so the server keeps listening.
 					try
 					{
-						Console.Clear(); // töröljük az ,,*'' előző pozícióját
+						Console.Write(" \b"); // töröljük az ,,*'' előző pozícióját
 						Console.CursorTop--;
-						Console.Write("*");
+						Console.Write("*\b");
 					}
 					catch (Exception) { }
                     break;
                 case "s":
 					try
 					{
-						Console.Clear(); // töröljük az ,,*'' előző pozícióját
+						Console.Write(" \b"); // töröljük az ,,*'' előző pozícióját
 						Console.CursorTop++;
-						Console.Write("*");
+						Console.Write("*\b");
 					}
 					catch (Exception) { }
                     break;
                 case "a":
 					try
 					{
-						Console.Clear(); // töröljük az ,,*'' előző pozícióját
+						Console.Write(" \b"); // töröljük az ,,*'' előző pozícióját
 						Console.CursorLeft--;
-						Console.Write("*");
+						Console.Write("*\b");
 					}
 					catch (Exception) { }
                     break;
                 case "d":
 					try
 					{
-						Console.Clear(); // töröljük az ,,*'' előző pozícióját
+						Console.Write(" \b"); // töröljük az ,,*'' előző pozícióját
 						Console.CursorLeft++;
-						Console.Write("*");
+						Console.Write("*\b");
 					}
 					catch (Exception) { }
 					break;
