@@ -15,9 +15,10 @@ send() { for m in "$@"; do printf "$m" > /dev/udp/127.0.0.1/666; done; }
 where() { tmux capture-pane -p -t $session | awk 'i = index($0, "*") { print NR - 1 "," i - 1; exit }'; }
 # check NAME ROW,COLUMN: waits (bounded) for the asterisk to stand there.
 check() {
-	for i in $(seq 25); do [ "$(where)" = "$2" ] && break; sleep 0.2; done
-	if [ "$(where)" = "$2" ]; then passed=$((passed + 1)); echo "ok: $1"
-	else failed=$((failed + 1)); echo "FAIL: $1: asterisk at '$(where)', expected $2"; fi
+	local at
+	for i in $(seq 25); do at=$(where); [ "$at" = "$2" ] && break; sleep 0.2; done
+	if [ "$at" = "$2" ]; then passed=$((passed + 1)); echo "ok: $1"
+	else failed=$((failed + 1)); echo "FAIL: $1: asterisk at '$at', expected $2"; fi
 }
 
 send s s d D
